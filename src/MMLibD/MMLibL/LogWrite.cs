@@ -67,30 +67,30 @@ namespace MMLibL
 				executablePath = Path.GetDirectoryName( Assembly.GetEntryAssembly().Location);
 
 				test = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
-				if (executablePath.Length > test.Length && executablePath.Substring(0, test.Length) == test)
+				if (test != "" && executablePath.Length > test.Length && executablePath.Substring(0, test.Length) == test)
 				{
 					exeIsBelowProgramFiles = true;
 				}
 				test = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86);
-				if (executablePath.Length > test.Length && executablePath.Substring(0, test.Length) == test)
+				if (test != "" && executablePath.Length > test.Length && executablePath.Substring(0, test.Length) == test)
 				{
 					exeIsBelowProgramFiles = true;
 				}
 
 				if(exeIsBelowProgramFiles)
 				{
-					Variables.logPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\ManyMind\Log";
+					Variables.logPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "ManyMind", "Log");
 				}
 				else
 				{
-					Variables.logPath = executablePath + @"\Log";
+					Variables.logPath = Path.Combine(executablePath, "Log");
 				}
 
 				if( ! Directory.Exists(Variables.logPath))
 				{
 					Directory.CreateDirectory(Variables.logPath);
 				}
-				Variables.logPath += @"\";
+				Variables.logPath += Path.DirectorySeparatorChar;
 				if(MMLibD.Variables.runSession == MMLibD.Constants.emptyDate)
 				{
 					MMLibD.Variables.runSession = DateTime.UtcNow;
