@@ -1,7 +1,6 @@
 namespace MMLibL
 {
 	using System;
-	using System.Collections.Generic;
 	using System.IO;
 	using System.Reflection;
 	using MMLibD;
@@ -102,20 +101,14 @@ namespace MMLibL
 				Array.Sort(fileList);
 				Array.Reverse(fileList);
 
-				List<string> myFileList = new List<string>();
-				foreach(string path in fileList)
-				{
-					myFileList.Add(path);
-				}
-
-				if (myFileList.Count < Constants.logFileCountLimit)
+				if (fileList.Length < Constants.logFileCountLimit)
 				{
 					return true;
 				}
 
-				for(int i = Constants.logFileCountLimit - 1; i < myFileList.Count; i++)
+				for(int i = Constants.logFileCountLimit - 1; i < fileList.Length; i++)
 				{
-					File.Delete(myFileList[i]);
+					File.Delete(fileList[i]);
 				}
 
 				return true;
